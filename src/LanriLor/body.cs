@@ -86,7 +86,7 @@ namespace LanriLor
 		private void main(){
 			
 			
-			string name ="data\\" + Form1.account +"\\" + Form1.boxName +"\\" + listBox.fname;
+			string name ="data/" + Form1.account +"/" + Form1.boxName +"/" + listBox.fname;
 			lines = File.ReadAllLines(name);
 			mailaddr = lines[1].ToString();
 			int sep = lines[0].IndexOf("\t\t\t");
@@ -106,7 +106,7 @@ namespace LanriLor
 
 			
 
-			comment2 = File.ReadAllText("data\\" + Form1.account + "\\" + Form1.boxName + "\\" + listBox.fname);
+			comment2 = File.ReadAllText("data/" + Form1.account + "/" + Form1.boxName + "/" + listBox.fname);
 			StripHTMLTag(comment2);
 				mainText.Text = comment2;
 			mainText.SelectionStart = 0;
@@ -116,7 +116,7 @@ namespace LanriLor
 		}
 		private void main_web(){
 			string aa = Path.GetDirectoryName(Path.GetFullPath(Environment.GetCommandLineArgs()[0]));
-			string name ="data\\" + Form1.account +"\\" + Form1.boxName +"\\" + listBox.fname;
+			string name ="data/" + Form1.account +"/" + Form1.boxName +"/" + listBox.fname;
 			StreamReader file = new StreamReader(name, System.Text.Encoding.GetEncoding("utf-8"));
 			string Text = file.ReadToEnd();
 			file.Close();
@@ -132,7 +132,7 @@ namespace LanriLor
 			sw.WriteLine(Text);
 			sw.Close();
 			try{
-				webBrowser1.Url = new Uri(aa + "\\news_body.html");
+				webBrowser1.Url = new Uri(aa + "/news_body.html");
 			}catch(UriFormatException){MessageBox.Show("");}
 			
 			
@@ -233,7 +233,7 @@ namespace LanriLor
 		}
 
 		private void owari(){
-			Form1.PlaySound("sound\\close.wav");
+			Form1.PlaySound("sound/close.wav");
 			this.Hide();
 			this.Close();
 		}
@@ -274,7 +274,7 @@ namespace LanriLor
 			ncount = 0;
 			while (ma.Success)
 			{
-				System.Diagnostics.Process.Start(ma.Value);
+				if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", ma.Value); else System.Diagnostics.Process.Start(ma.Value);
 				ma = ma.NextMatch();
 			}
 		}

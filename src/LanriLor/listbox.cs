@@ -56,8 +56,8 @@ namespace LanriLor
 			
 			this.KeyPreview = true;
 			listBox1.SelectionMode = SelectionMode.MultiExtended;   // SelectionMode.MultiExtended の設定を行う
-			if (!File.Exists("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box" )){
-			File.WriteAllText("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box","");}
+			if (!File.Exists("data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box" )){
+			File.WriteAllText("data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box","");}
 			
 
 			main();
@@ -66,7 +66,7 @@ namespace LanriLor
 		void main(){
 			find_flag="main";
 			listBox1.Items.Clear();
-			string SelfPath = "data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box";
+			string SelfPath = "data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box";
 			lines7 = File.ReadAllLines(SelfPath);   
 			int   no2 = 1;
 			listBox1.BeginUpdate();
@@ -95,7 +95,7 @@ namespace LanriLor
 		void getBody(){
 			
 			int index2 = listBox1.SelectedIndex;
-			string SelfPath = "data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box";
+			string SelfPath = "data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box";
 			string[] lines = File.ReadAllLines(SelfPath);
 			string[] lines1=new string[0];
 			// The tab and space marker sits only in lines that carry a leading status mark. The
@@ -105,10 +105,10 @@ namespace LanriLor
 				// The test is findex > 0, so a marker at position 0 leaves the file untouched.
 				if (findex > 0){
 				for(int o=0;o<=lines.Length-1;o++){
-					if ( o !=index2){
+					if ( !lines[o].EndsWith(listBox1.Text.Substring(listBox1.Text.IndexOf("uid20")))){
 					Array.Resize(ref lines1,lines1.Length + 1);
 					lines1[lines1.Length - 1] = lines[o].ToString();}else{
-					string au2leave= lines[o].ToString().Substring(findex);
+					string au2leave= lines[o].ToString().Substring(lines[o].IndexOf("\t\t\t "));
 					Array.Resize(ref lines1,lines1.Length + 1);
 					lines1[lines1.Length - 1]= " " +au2leave;}}
 					File.WriteAllLines(SelfPath,lines1);}
@@ -170,40 +170,38 @@ namespace LanriLor
 			// empty index.
 			if (delete_flag=="all"){
 			if(Form1.boxName=="resyclebox"){
-			Form1.DeleteDirectory("data\\"+Form1.account+"\\"+Form1.boxName);if(!Directory.Exists("data\\"+Form1.account+"\\"+Form1.boxName)){Directory.CreateDirectory("data\\"+Form1.account+"\\"+Form1.boxName);}File.WriteAllText("data\\"+Form1.account+"\\"+Form1.boxName+"\\inbox.box","");
+			Form1.DeleteDirectory("data/"+Form1.account+"/"+Form1.boxName);if(!Directory.Exists("data/"+Form1.account+"/"+Form1.boxName)){Directory.CreateDirectory("data/"+Form1.account+"/"+Form1.boxName);}File.WriteAllText("data/"+Form1.account+"/"+Form1.boxName+"/inbox.box","");
 			}else{
 			//----------リサイクルボックス移動用の部分
-				string SelfPath = "data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box";
+				string SelfPath = "data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box";
 				string data = File.ReadAllText(SelfPath);
-				StreamWriter writer = new StreamWriter("data\\"+Form1.account+"\\resyclebox\\inbox.box",true);  
+				StreamWriter writer = new StreamWriter("data/"+Form1.account+"/resyclebox/inbox.box",true);  
 				writer.Write(data);
 				writer.Close();
-				File.Delete("data\\"+Form1.account+"\\"+Form1.boxName+"\\inbox.box");
-				CopyDirectory("data\\"+Form1.account+"\\"+Form1.boxName,"data\\"+Form1.account+"\\resyclebox\\");
-				if(Directory.Exists("data\\"+Form1.account+"\\"+Form1.boxName)){Form1.DeleteDirectory("data\\"+Form1.account+"\\"+Form1.boxName);}
-				Directory.CreateDirectory("data\\"+Form1.account+"\\"+Form1.boxName);
-				File.WriteAllText("data\\"+Form1.account+"\\"+Form1.boxName+"\\inbox.box","");
+				File.Delete("data/"+Form1.account+"/"+Form1.boxName+"/inbox.box");
+				CopyDirectory("data/"+Form1.account+"/"+Form1.boxName,"data/"+Form1.account+"/resyclebox/");
+				if(Directory.Exists("data/"+Form1.account+"/"+Form1.boxName)){Form1.DeleteDirectory("data/"+Form1.account+"/"+Form1.boxName);}
+				Directory.CreateDirectory("data/"+Form1.account+"/"+Form1.boxName);
+				File.WriteAllText("data/"+Form1.account+"/"+Form1.boxName+"/inbox.box","");
 			}
 			}else{
 			
-			// Each pass removes the line at SelectedIndex, the first selected row, and not the row
-			// of the item being handled. The rows stay selected while the loop runs, so the result
-			// holds only when one row is selected.
+			// Each pass removes the line that ends in the handled mail's "uid" and file name, so
+			// several rows and search results each remove their own line.
 			for (int a = 0; a < listBox1.SelectedItems.Count; a++){
 			
 			int numb = listBox1.SelectedItems[a].ToString().IndexOf("uid20");
 			fname=listBox1.SelectedItems[a].ToString().Substring(numb + 3);
 			int feindx = fname.IndexOf(".");
 			string fname2=fname.Substring(0,feindx);
-			if(Form1.boxName=="resyclebox"){if(Directory.Exists("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname2)){Form1.DeleteDirectory("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname2);}File.Delete("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname);
+			if(Form1.boxName=="resyclebox"){if(Directory.Exists("data/"+Form1.account+"/"+Form1.boxName+"/"+fname2)){Form1.DeleteDirectory("data/"+Form1.account+"/"+Form1.boxName+"/"+fname2);}File.Delete("data/"+Form1.account+"/"+Form1.boxName+"/"+fname);
 			
 			
-			int indexx = listBox1.SelectedIndex;
-			string SelfPath = "data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box";
+			string SelfPath = "data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box";
 			String[] lines = File.ReadAllLines(SelfPath);
 			String[] lines1=new String[0];
 			for(int o=0;o<=lines.Length-1;o++){
-				if ( o !=indexx){
+				if ( !lines[o].EndsWith("uid"+fname)){
 				Array.Resize(ref lines1,lines1.Length + 1);
 				lines1[lines1.Length - 1] = lines[o].ToString();}}
 				File.WriteAllLines(SelfPath,lines1);
@@ -211,21 +209,20 @@ namespace LanriLor
 			
 			}else{
 			
-			File.Move("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname,"data\\"+Form1.account+"\\resyclebox\\"+fname);
+			File.Move("data/"+Form1.account+"/"+Form1.boxName+"/"+fname,"data/"+Form1.account+"/resyclebox/"+fname);
 			
-			if(Directory.Exists("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname2)){Directory.Move("data\\"+Form1.account+"\\"+Form1.boxName+"\\"+fname2,"data\\"+Form1.account+"\\resyclebox\\"+fname2);}
+			if(Directory.Exists("data/"+Form1.account+"/"+Form1.boxName+"/"+fname2)){Directory.Move("data/"+Form1.account+"/"+Form1.boxName+"/"+fname2,"data/"+Form1.account+"/resyclebox/"+fname2);}
 			
-			int indexx = listBox1.SelectedIndex;
-			string SelfPath = "data\\"+Form1.account+"\\"+Form1.boxName+"\\"+"inbox.box";
+			string SelfPath = "data/"+Form1.account+"/"+Form1.boxName+"/"+"inbox.box";
 			string[] lines = File.ReadAllLines(SelfPath);
 			string[] lines1=new string[0];
 			for(int o=0;o<=lines.Length-1;o++){
-				if ( o !=indexx){
+				if ( !lines[o].EndsWith("uid"+fname)){
 					Array.Resize(ref lines1,lines1.Length + 1);
 					lines1[lines1.Length - 1] = lines[o].ToString();}else{
 					// The moved line is appended as UTF-8 with CRLF, matching the line format
 					// ReadAllLines expects.
-					StreamWriter writer1 = new StreamWriter("data\\"+Form1.account+"\\resyclebox\\inbox.box",true,System.Text.Encoding.GetEncoding("UTF-8"));
+					StreamWriter writer1 = new StreamWriter("data/"+Form1.account+"/resyclebox/inbox.box",true,System.Text.Encoding.GetEncoding("UTF-8"));
 					writer1.Write(lines[o].ToString()+"\r\n");
 					writer1.Close();}}
 			File.WriteAllLines(SelfPath,lines1);}
@@ -256,7 +253,7 @@ namespace LanriLor
 		
 		void finding(){
 			find_flag="find";
-			string SelfPath = "data\\" + Form1.account+ "\\"+Form1.boxName +"\\"+ "inbox.box";
+			string SelfPath = "data/" + Form1.account+ "/"+Form1.boxName +"/"+ "inbox.box";
 			string[] lines11 = File.ReadAllLines(SelfPath);
 			listBox1.Items.Clear();
 			int names=1;
@@ -265,7 +262,7 @@ namespace LanriLor
 			// "uid20" twice resolves to a different file here.
 			int m = lines11[a].ToString().LastIndexOf("uid20");
 			string fname = lines11[a].ToString().Substring(m + 3);
-			string str = File.ReadAllText("data\\" + Form1.account + "\\"+Form1.boxName + "\\"+ fname);
+			string str = File.ReadAllText("data/" + Form1.account + "/"+Form1.boxName + "/"+ fname);
 			// A hit requires num > 0, so a keyword found at the very start of the mail text does
 			// not count. Matching rows are renumbered from 1, with a space after the number.
 			int num = str.ToString().IndexOf(KeyWord);if (num>0){listBox1.Items.Add(names +" "+lines11[a].ToString());names++;}}
@@ -283,7 +280,7 @@ namespace LanriLor
 			if(delete_flag !="all"){
 			// The list sound plays only on the first or last row, and is silenced while Select All
 			// is selecting every row.
-			if(listBox1.SelectedIndex ==0 || listBox1.SelectedIndex == listBox1.Items.Count-1){Form1.PlaySound("sound\\list.wav");}}
+			if(listBox1.SelectedIndex ==0 || listBox1.SelectedIndex == listBox1.Items.Count-1){Form1.PlaySound("sound/list.wav");}}
 		}
 		
 		void menubod_Click(object sender, System.EventArgs e)
@@ -315,7 +312,7 @@ namespace LanriLor
 			getdel();
 		}
 		void owari(){
-			Form1.PlaySound("sound\\close.wav");
+			Form1.PlaySound("sound/close.wav");
 			this.Hide();
 			this.Close();
 		}	

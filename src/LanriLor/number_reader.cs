@@ -287,6 +287,7 @@ namespace LanriLor
             else if (play_item == "900") playFile = Form1.dir + "\\sound\\900.mp3";
             else
                 item1=play_item.Substring(0,1);
+            if (number % 100 == 0) return;
 
             // Expects exactly three characters. Shorter input throws ArgumentOutOfRangeException.
             item2 = play_item.Substring(1, 1);

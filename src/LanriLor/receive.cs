@@ -57,8 +57,8 @@ public static int receive_mail = 0;
 
             for (int i = 0; i <= dirs.Length - 1; i++)
             {
-                counter = i + 1;
-                Settings.LoadFromXmlFile(dirs[i] + "\\setting.config");
+                counter = int.Parse(Path.GetFileName(dirs[i]));
+                Settings.LoadFromXmlFile(dirs[i] + "/setting.config");
 
                 delete_flag = Settings.Instance.delete;
                 inCommingPort = Settings.Instance.inCommingPort;
@@ -71,7 +71,7 @@ public static int receive_mail = 0;
 		}
 		else
 		{
-            Settings.LoadFromXmlFile("data\\" + Form1.account + "\\setting.config");
+            Settings.LoadFromXmlFile("data/" + Form1.account + "/setting.config");
 
            delete_flag = Settings.Instance.delete;
            inCommingPort = Settings.Instance.inCommingPort;
@@ -105,13 +105,13 @@ public static int receive_mail = 0;
                 pop.Close();
            
                 if (nvdaclient.IsRunning()) nvdaclient.SpeakText(lang.mail_no1);
-                Form1.PlaySound(@"sound\bubu.wav");
+                Form1.PlaySound(@"sound/bubu.wav");
                 owari();
                 return;
             }
             else
             {
-                if (nvdaclient.IsRunning()) nvdaclient.SpeakText(lang.mail_no2 + mails.Length.ToString() + lang.mail_no3);
+                if (nvdaclient.IsRunning()) nvdaclient.SpeakText(lang.mail_no2 + mails.Length.ToString() + lang.mail_no3); else number_reader.numberPlayer(mails.Length.ToString());
             }
             MailReader reader = null;
             Stream  stream = null ;
@@ -122,14 +122,14 @@ public static int receive_mail = 0;
             {
                 if (Form1.setflag == "all")
                 {
-                    lines7 = System.IO.File.ReadAllLines("data\\" + counter + "\\inbox\\inbox.box");
+                    lines7 = System.IO.File.ReadAllLines("data/" + counter + "/inbox/inbox.box");
                 }
                 else
                 {
-                    lines7 = System.IO.File.ReadAllLines("data\\"+Form1.account + "\\inbox\\inbox.box");
+                    lines7 = System.IO.File.ReadAllLines("data/"+Form1.account + "/inbox/inbox.box");
                 }
 
-                Form1.PlaySound(@"sound\receiving.wav");
+                Form1.PlaySound(@"sound/receiving.wav");
                 mails[i6].ReadBody();
                 stream = mails[i6].DataStream;
                 reader = new MailReader(stream, false);
@@ -139,19 +139,21 @@ public static int receive_mail = 0;
                     attaching = "";
                     Console.WriteLine("添付ファイルはありません");
                 }
+                // Each mail gets its own stamp: two mails in one millisecond would share a file.
+                while (fname == DateTime.Now.ToString("yyyyMMddHHmmssfff")) { }
                 fname = DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
                 foreach (TKMP.Reader.File file in reader.FileCollection)
                 {
                     attaching = attaching + file.FileName;
-                    string savePath = "data\\" + Form1.account + "\\inbox\\" + fname;
+                    string savePath = "data/" + (Form1.setflag == "all" ? counter.ToString() : Form1.account) + "/inbox/" + fname;
                     if (!System.IO.Directory.Exists(savePath))
                         System.IO.Directory.CreateDirectory(savePath);
 
-                    if (!System.IO.Directory.Exists(savePath + "\\" + fileno))
-                        System.IO.Directory.CreateDirectory(savePath + "\\" + fileno);
+                    if (!System.IO.Directory.Exists(savePath + "/" + fileno))
+                        System.IO.Directory.CreateDirectory(savePath + "/" + fileno);
 
-                    file.FileSave(savePath + "\\" + fileno + "\\");
+                    file.FileSave(savePath + "/" + fileno + "/");
 
                     fileno++;
                 }
@@ -184,12 +186,12 @@ public static int receive_mail = 0;
                     lines7[lines7.Length - 1] = data22;
                 }
                 if (Form1.setflag=="all"){
-                    System.IO.File.WriteAllText("data\\" + counter + "\\inbox\\" + fname + ".mb", data2);
-                    System.IO.File.WriteAllLines("data\\" + counter + "\\inbox\\inbox.box", lines7);
+                    System.IO.File.WriteAllText("data/" + counter + "/inbox/" + fname + ".mb", data2);
+                    System.IO.File.WriteAllLines("data/" + counter + "/inbox/inbox.box", lines7);
                 }
                 else{
-                    System.IO.File.WriteAllText("data\\" + Form1.account + "\\inbox\\" + fname + ".mb", data2);
-                    System.IO.File.WriteAllLines("data\\" + Form1.account + "\\inbox\\inbox.box", lines7);
+                    System.IO.File.WriteAllText("data/" + Form1.account + "/inbox/" + fname + ".mb", data2);
+                    System.IO.File.WriteAllLines("data/" + Form1.account + "/inbox/inbox.box", lines7);
                 }
                 to2 = "";
                 reply = "";

@@ -104,7 +104,7 @@ namespace LanriLor
 					comboBox1.SelectedIndex = 4;
 					comboBox1.Visible = false;
 					//load the data files
-					Settings.LoadFromXmlFile("data\\" + Form1.account + "\\setting.config");
+					Settings.LoadFromXmlFile("data/" + Form1.account + "/setting.config");
 					name.Text = Settings.Instance.names;
 					mail.Text = Settings.Instance.mails;
 					user1.Text = Settings.Instance.userName;
@@ -176,17 +176,17 @@ namespace LanriLor
 			{
 				//check the folder if not exists make the new account stuff folders
 				if(Form1.setflag == "add") {
-					if(!Directory.Exists("data" + "\\" + num)) Directory.CreateDirectory("data" + "\\" + num);
-					if(!Directory.Exists("data" + "\\" + num + "\\" + "inbox")) Directory.CreateDirectory("data" + "\\" + num + "\\" + "inbox");
-					if(!Directory.Exists("data" + "\\" + num + "\\" + "outbox")) Directory.CreateDirectory("data" + "\\" + num + "\\" + "outbox");
-					if(!Directory.Exists("data" + "\\" + num + "\\" + "draftbox")) Directory.CreateDirectory("data" + "\\" + num + "\\" + "draftbox");
-					if(!Directory.Exists("data" + "\\" + num + "\\" + "resyclebox")) Directory.CreateDirectory("data" + "\\" + num + "\\" + "resyclebox");
-					File.WriteAllText("data" + "\\" + num + "\\" + "inbox" + "\\" + "inbox.box", "");
-					File.WriteAllText("data" + "\\" + num + "\\" + "outbox" + "\\" + "inbox.box", "");
-					File.WriteAllText("data" + "\\" + num + "\\" + "draftbox" + "\\" + "inbox.box", "");
-					File.WriteAllText("data" + "\\" + num + "\\" + "resyclebox" + "\\" + "inbox.box", "");
+					if(!Directory.Exists("data" + "/" + num)) Directory.CreateDirectory("data" + "/" + num);
+					if(!Directory.Exists("data" + "/" + num + "/" + "inbox")) Directory.CreateDirectory("data" + "/" + num + "/" + "inbox");
+					if(!Directory.Exists("data" + "/" + num + "/" + "outbox")) Directory.CreateDirectory("data" + "/" + num + "/" + "outbox");
+					if(!Directory.Exists("data" + "/" + num + "/" + "draftbox")) Directory.CreateDirectory("data" + "/" + num + "/" + "draftbox");
+					if(!Directory.Exists("data" + "/" + num + "/" + "resyclebox")) Directory.CreateDirectory("data" + "/" + num + "/" + "resyclebox");
+					File.WriteAllText("data" + "/" + num + "/" + "inbox" + "/" + "inbox.box", "");
+					File.WriteAllText("data" + "/" + num + "/" + "outbox" + "/" + "inbox.box", "");
+					File.WriteAllText("data" + "/" + num + "/" + "draftbox" + "/" + "inbox.box", "");
+					File.WriteAllText("data" + "/" + num + "/" + "resyclebox" + "/" + "inbox.box", "");
 					
-					setFile = "data" + "\\" + num;
+					setFile = "data" + "/" + num;
 				}
 				//assign stuff
 				Settings.Instance.names = name.Text;
@@ -251,7 +251,7 @@ namespace LanriLor
 				}
 				//here i check if not edit mode to add new one
 				if(Form1.setflag == "edit") {
-					setFile = "data" + "\\" + Form1.account;
+					setFile = "data" + "/" + Form1.account;
 					Settings.SaveToXmlFile();
 				}
 				else {
@@ -273,7 +273,7 @@ namespace LanriLor
 			}
 			private void owari() 
 			{
-				Form1.PlaySound("sound\\close.wav");
+				Form1.PlaySound("sound/close.wav");
 				Close();
 			}
 			
