@@ -66,7 +66,6 @@ namespace LanriLor
 
 		private void OKButton_Click(object sender, EventArgs e)
 		{
-			if (files.SelectedIndex < 0) return;
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.FileName = files.Text;
 			if (dialog.ShowDialog() == DialogResult.OK) {
