@@ -15,11 +15,6 @@ namespace LanriLor.Tests
             return Index("inbox");
         }
 
-        static string Uid(string line)
-        {
-            return line.Substring(line.IndexOf("uid") + 3);
-        }
-
         [Fact]
         public void Delete_of_two_rows_apart_moves_exactly_those_mails_to_the_recycle_box()
         {

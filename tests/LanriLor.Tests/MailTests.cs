@@ -29,7 +29,7 @@ namespace LanriLor.Tests
             Assert.Contains("Hello world", shown);
             Assert.DoesNotContain("<", shown);
             Assert.Equal(" " + line.Substring(lang.flag.Length), Index("inbox").Single());
-            Assert.Equal(lang.subject.Substring(1) + "question", File.ReadLines("data/1/inbox/" + line.Substring(line.IndexOf("uid") + 3)).First());
+            Assert.Equal(lang.subject.Substring(1) + "question", File.ReadLines("data/1/inbox/" + Uid(line)).First());
         }
 
         [Fact]

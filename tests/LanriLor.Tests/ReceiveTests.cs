@@ -15,7 +15,7 @@ namespace LanriLor.Tests
             string spoken = Ui.StdErr(() => Open(4));
             string line = Index("inbox").Single();
             Assert.StartsWith(lang.flag + "\t\t\t" + lang.attachement + " " + lang.subject + "hello", line);
-            string stamp = line.Substring(line.IndexOf("uid") + 3, 17);
+            string stamp = Path.GetFileNameWithoutExtension(Uid(line));
             Assert.Contains("first line", File.ReadAllText("data/1/inbox/" + stamp + ".mb"));
             Assert.Equal("attached notes.txt", File.ReadAllText("data/1/inbox/" + stamp + "/1/notes.txt"));
             Assert.Contains("NVDA: " + lang.mail_no2 + "1" + lang.mail_no3, spoken);
@@ -48,7 +48,7 @@ namespace LanriLor.Tests
             Assert.Contains("for one", Index("inbox", "1").Single());
             string line = Index("inbox", "2").Single();
             Assert.Contains("for two", line);
-            string stamp = line.Substring(line.IndexOf("uid") + 3, 17);
+            string stamp = Path.GetFileNameWithoutExtension(Uid(line));
             Assert.Contains("text two", File.ReadAllText("data/2/inbox/" + stamp + ".mb"));
             Assert.True(File.Exists("data/2/inbox/" + stamp + "/1/two.txt"));
             Assert.Single(Directory.GetFileSystemEntries("data/1/inbox"), e => !e.EndsWith("inbox.box"));

@@ -211,6 +211,12 @@ namespace LanriLor.Tests
             new SmtpClient("127.0.0.1", SmtpPort + (user == "user2" ? 1 : 0)).Send(message);
         }
 
+        /// <summary>The mail file an index line names.</summary>
+        protected static string Uid(string line)
+        {
+            return line.Substring(line.IndexOf("uid") + 3);
+        }
+
         protected static string[] Index(string box, string account = "1")
         {
             return File.ReadAllLines("data/" + account + "/" + box + "/inbox.box");
