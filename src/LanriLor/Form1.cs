@@ -89,6 +89,7 @@ namespace LanriLor
 				boxName = boxes[index];
 				listBox form2 = new listBox();
 				form2.ShowDialog();
+				form2.Dispose();
 			}
 			if (index == 4 || index == 5) {
 				setflag = index == 5 ? "all" : "one";
@@ -99,6 +100,7 @@ namespace LanriLor
 				setflag = index == 6 ? "add" : "edit";
 				setting form4 = new setting();
 				form4.ShowDialog();
+				form4.Dispose();
 			}
 			if (index == 8) owari();
 			if (!IsDisposed) listBox1.Focus();

@@ -72,6 +72,7 @@ namespace LanriLor
 				File.Copy(paths[files.SelectedIndex], dialog.FileName, true);
 				owari();
 			}
+			dialog.Dispose();
 		}
 
 		private void cancelButton_Click(object sender, EventArgs e)

@@ -202,6 +202,7 @@ namespace LanriLor
 		getaddr(mailaddr);
 			address f2 = new address();
 			f2.ShowDialog(); 
+			f2.Dispose();
 
 		}
 		private void repfor(){
@@ -216,6 +217,7 @@ namespace LanriLor
 			}
 			newmail f2 = new newmail();
 			f2.ShowDialog(); 
+			f2.Dispose();
 		}
 
 
@@ -224,6 +226,7 @@ namespace LanriLor
 			this.Hide();
 			attache f4 = new attache();
 			f4.ShowDialog();
+			f4.Dispose();
 			this.Show();
 		}
 
@@ -247,6 +250,7 @@ namespace LanriLor
 			rep = mainText.Text;
 			txt f5 = new txt();
 			f5.ShowDialog();
+			f5.Dispose();
 		}
 
 		private void link_Click(object sender, System.EventArgs e)

@@ -122,11 +122,11 @@ namespace LanriLor
 			if(feindx >0){fname2=fname.Substring(0,feindx); }
 			// Drafts open in the editor instead of the body viewer; body.rep22 tells the editor it
 			// is a draft.
-			if(Form1.boxName=="draftbox"){body.rep22="draft";newmail form10= new newmail();form10.ShowDialog();}else{
+			if(Form1.boxName=="draftbox"){body.rep22="draft";newmail form10= new newmail();form10.ShowDialog();form10.Dispose();}else{
 			
 			this.Hide();
 			
-			body form2= new body();form2.ShowDialog();
+			body form2= new body();form2.ShowDialog();form2.Dispose();
 			
 			base.Show();}
 			
@@ -240,14 +240,14 @@ namespace LanriLor
 		void findm_Click(object sender, System.EventArgs e)
 		{
 			this.Hide();
-			find form11= new find();form11.ShowDialog();base.Show();
+			find form11= new find();form11.ShowDialog();form11.Dispose();base.Show();
 			finding();
 		}
 		
 		void find2_Click(object sender, System.EventArgs e)
 		{
 			// Find Next opens the search dialog only when no keyword has been set yet.
-			if(KeyWord==""){find form11= new find();form11.ShowDialog();}
+			if(KeyWord==""){find form11= new find();form11.ShowDialog();form11.Dispose();}
 			finding();
 		}
 		

@@ -21,7 +21,6 @@ namespace LanriLor.Tests
     public static class Ui
     {
         static readonly List<Timer> steps = new List<Timer>();
-        static readonly List<Form> seen = new List<Form>();
         static string stuck;
 
         public static void When<T>(Action<T> act) where T : Form
@@ -35,7 +34,6 @@ namespace LanriLor.Tests
             DateTime deadline = DateTime.MaxValue;
             steps.Add(timer);
             timer.Tick += (s, e) => {
-                seen.AddRange(Application.OpenForms.Cast<Form>().Except(seen).ToArray());
                 if (steps.Count == 0 || steps[0] != timer) return;
                 if (deadline == DateTime.MaxValue) deadline = DateTime.Now.AddSeconds(20);
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
@@ -65,16 +63,14 @@ namespace LanriLor.Tests
             }, "message box");
         }
 
-        /// <summary>Fails when a step did not come or is still waiting. Disposes the forms
-        /// seen, last first: Mono's finalizer of a form whose owner is gone throws.</summary>
+        /// <summary>Fails when a step did not come or is still waiting. Collects what the
+        /// program left, so that a form it did not dispose is finalized here.</summary>
         public static void Done()
         {
             string left = stuck ?? (steps.Count > 0 ? steps.Count + " steps left" : null);
             foreach (Timer t in steps) t.Stop();
             steps.Clear();
             stuck = null;
-            for (int i = seen.Count - 1; i >= 0; i--) seen[i].Dispose();
-            seen.Clear();
             GC.Collect();
             GC.WaitForPendingFinalizers();
             Assert.Null(left);
