@@ -108,7 +108,7 @@ namespace LanriLor
             // rep2
             // 
             this.rep2.Name = "rep2";
-            this.rep2.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+            this.rep2.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
             this.rep2.Size = new System.Drawing.Size(158, 22);
             this.rep2.Text = "تحويل الرسالة";
             this.rep2.Click += new System.EventHandler(this.rep2_Click);
@@ -124,7 +124,7 @@ namespace LanriLor
             // attachem
             // 
             this.attachem.Name = "attachem";
-            this.attachem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+            this.attachem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
             this.attachem.Size = new System.Drawing.Size(158, 22);
             this.attachem.Text = "المرفقات";
             this.attachem.Click += new System.EventHandler(this.attachem_Click);
@@ -147,7 +147,7 @@ namespace LanriLor
             // addr
             // 
             this.addr.Name = "addr";
-            this.addr.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+            this.addr.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.B)));
             this.addr.Size = new System.Drawing.Size(158, 22);
             this.addr.Text = "إضافة إلى جهة الاتصال";
             this.addr.Click += new System.EventHandler(this.addr_Click);
@@ -169,7 +169,7 @@ namespace LanriLor
             // copy
             // 
             this.copy.Name = "copy";
-            this.copy.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+            this.copy.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.copy.Size = new System.Drawing.Size(158, 22);
             this.copy.Text = "نسخ";
             this.copy.Click += new System.EventHandler(this.copy_Click);

@@ -66,7 +66,7 @@ namespace LanriLor
 				webBrowser1.Visible = false;
 				main();
 			}else{
-				mainText.Enabled = false;
+				mainText.Visible = false;
 				main_web();
 				
 				
@@ -126,7 +126,9 @@ namespace LanriLor
 			
 			Regex objstyle = new Regex("\r\n", RegexOptions.Singleline);
 			Text = objstyle.Replace(Text,"<br>");
-			
+			// An allowlist sanitizer drops what is left of active content (event attributes, script
+			// links, frames); a tag it drops keeps its text, as the sender's <address> does.
+			Text = new Ganss.Xss.HtmlSanitizer { KeepChildNodes = true, AllowedTags = { "style", "title" } }.Sanitize(Text);
 			Text = "<!DOCTYPE html>\r\n<html lang=\"ar\">\r\n<head>\r\n<meta charset=\"utf-8\">\r\n</head>\r\n<body>\r\n\r\n" + Text + "\r\n</body>\r\n</html>";
 			StreamWriter sw = new StreamWriter("news_body.html",false);
 			sw.WriteLine(Text);
@@ -198,7 +200,7 @@ namespace LanriLor
 		private void addr_Click(object sender, System.EventArgs e)
 		{
 			rep22 = "addradd";
-			if(Form1.boxName == "outbox")mailaddr = lines[2].ToString();
+			if(Form1.boxName == "outbox")mailaddr = lines[2].ToString(); else mailaddr = lines[1].ToString();
 		getaddr(mailaddr);
 			address f2 = new address();
 			f2.ShowDialog(); 
@@ -206,7 +208,7 @@ namespace LanriLor
 
 		}
 		private void repfor(){
-			
+			mailaddr = lines[1].ToString();
 		getaddr(mailaddr);
 			
 			for (int i = 0; i <= lines.Length - 1; i++)
@@ -218,6 +220,9 @@ namespace LanriLor
 			newmail f2 = new newmail();
 			f2.ShowDialog(); 
 			f2.Dispose();
+			// The "re: " or "fw: " comes off again, so the next reply or forward starts from the
+			// mail's own subject.
+			subject2 = subject2.Substring(4);
 		}
 
 
@@ -270,6 +275,7 @@ namespace LanriLor
 			int col = pos - ncount + 1;
 
 			string[] lines = mainText.Lines;
+			if(lines.Length == 0) return;
 			string text = "\r\n" + lines[line];
 			Regex reg = new Regex(@"(https*|ftp)://[-_!~';:@&=,%#/a-zA-Z0-9\$\*\+\?\.\(\)]+$", RegexOptions.IgnoreCase);
 				

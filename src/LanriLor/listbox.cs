@@ -134,7 +134,7 @@ namespace LanriLor
 			// After viewing, the list is rebuilt in whichever mode it was in, search results or
 			// the full box, and the same row is reselected.
 			indexer=index2;
-			if (find_flag=="main"){main();}else{finding();}
+			if (find_flag=="main"){main();}else{finding();if(index2<listBox1.Items.Count){listBox1.ClearSelected();listBox1.SetSelected(index2,true);indexer=index2;}}
 		}
 		// キー押し下げイベントを処理するメソッド。
 		void listBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -263,9 +263,9 @@ namespace LanriLor
 			int m = lines11[a].ToString().LastIndexOf("uid20");
 			string fname = lines11[a].ToString().Substring(m + 3);
 			string str = File.ReadAllText("data/" + Form1.account + "/"+Form1.boxName + "/"+ fname);
-			// A hit requires num > 0, so a keyword found at the very start of the mail text does
-			// not count. Matching rows are renumbered from 1, with a space after the number.
-			int num = str.ToString().IndexOf(KeyWord);if (num>0){listBox1.Items.Add(names +" "+lines11[a].ToString());names++;}}
+			// A hit is a keyword found anywhere in the mail text; an empty keyword finds nothing.
+			// Matching rows are renumbered from 1, with a space after the number.
+			int num = str.ToString().IndexOf(KeyWord);if (num>=0 && KeyWord!=""){listBox1.Items.Add(names +" "+lines11[a].ToString());names++;}}
 			// The search selects row 100, clamped below to the last hit. When there are no hits,
 			// the full list is shown again.
 			indexer=100;
@@ -489,7 +489,7 @@ namespace LanriLor
 			// selall
 			// 
 			this.selall.Name = "selall";
-			this.selall.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+			this.selall.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
 			this.selall.Size = new System.Drawing.Size(158, 22);
 			this.selall.Text = "إختيار الكل";
 			this.selall.Click += new System.EventHandler(this.selall_Click);

@@ -88,6 +88,7 @@ namespace LanriLor
 					string[] setdir;
 					setdir = Directory.GetDirectories("data");
 					num = setdir.Length + 1;
+					while(Directory.Exists("data/" + num)) num++;
 				}
 				KeyPreview = true;
 				main();
@@ -174,6 +175,10 @@ namespace LanriLor
 			
 			private void OKButton_Click(object sender, EventArgs e)
 			{
+				//a port must be a number: the label of the one that is not is shown, and nothing is saved
+				int port;
+				if(comboBox1.SelectedIndex == 4 && !int.TryParse(port1.Text, out port)) { MessageBox.Show(label6.Text); port1.Focus(); return; }
+				if(comboBox1.SelectedIndex == 4 && !int.TryParse(port2.Text, out port)) { MessageBox.Show(label7.Text); port2.Focus(); return; }
 				//check the folder if not exists make the new account stuff folders
 				if(Form1.setflag == "add") {
 					if(!Directory.Exists("data" + "/" + num)) Directory.CreateDirectory("data" + "/" + num);
@@ -388,53 +393,53 @@ namespace LanriLor
 				cancelButton = new Button();
 				
 				label1.AutoSize = true;
-				label1.Location = new Point(18, 23);
+				label1.Location = new Point(18, 8);
 				label1.Name = "label1";
 				label1.Size = new Size(66, 12);
 				label1.TabIndex = 0;
 				label1.Text = "アカウント名";
 				
-				name.Location = new Point(0, 0);
+				name.Location = new Point(260, 5);
 				name.WordWrap = false;
 				name.Name = "name";
-				name.Size = new Size(702, 429);
+				name.Size = new Size(360, 20);
 				name.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 				name.TabIndex = 0;
 				name.Text = "";
 				
 				label2.AutoSize = true;
-				label2.Location = new Point(18, 23);
+				label2.Location = new Point(18, 38);
 				label2.Name = "label2";
 				label2.Size = new Size(66, 12);
 				label2.TabIndex = 1;
 				label2.Text = "メールアドレス";
 				
-				mail.Location = new Point(0, 0);
+				mail.Location = new Point(260, 35);
 				mail.WordWrap = false;
 				mail.Name = "mail";
-				mail.Size = new Size(702, 429);
+				mail.Size = new Size(360, 20);
 				mail.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 				mail.TabIndex = 1;
 				mail.Text = "";
 				
 				label3.AutoSize = true;
-				label3.Location = new Point(18, 23);
+				label3.Location = new Point(18, 68);
 				label3.Name = "label3";
 				label3.Size = new Size(66, 12);
 				label3.TabIndex = 2;
 				label3.Text = "パスワード";
 				
-				pass.Location = new Point(0, 0);
+				pass.Location = new Point(260, 65);
 				pass.WordWrap = false;
 				pass.Name = "pass";
-				pass.Size = new Size(702, 429);
+				pass.Size = new Size(360, 20);
 				pass.PasswordChar = '*';
 				pass.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 				pass.TabIndex = 2;
 				pass.Text = "";
 				
 				label4.AutoSize = true;
-				label4.Location = new Point(18, 23);
+				label4.Location = new Point(18, 98);
 				label4.Name = "label4";
 				label4.Size = new Size(66, 12);
 				label4.TabIndex = 3;
@@ -443,80 +448,80 @@ namespace LanriLor
 				comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
 				comboBox1.Font = new Font("Calibri", 12f, FontStyle.Bold);
 				comboBox1.FormattingEnabled = true;
-				comboBox1.Location = new Point(0, 0);
+				comboBox1.Location = new Point(260, 95);
 				comboBox1.Name = "comboBox1";
 				comboBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-				comboBox1.Size = new Size(640, 480);
+				comboBox1.Size = new Size(360, 24);
 				comboBox1.TabIndex = 3;
 				comboBox1.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
 				
 				label5.AutoSize = true;
-				label5.Location = new Point(18, 23);
+				label5.Location = new Point(18, 128);
 				label5.Name = "label5";
 				label5.Size = new Size(66, 12);
 				label5.TabIndex = 4;
 				label5.Text = "اسم المستخدم";
 				
-				user1.Location = new Point(20, 47);
+				user1.Location = new Point(260, 125);
 				user1.Name = "user1";
 				user1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				user1.TabIndex = 4;
 				user1.Text = "";
 				
 				label8.AutoSize = true;
-				label8.Location = new Point(18, 23);
+				label8.Location = new Point(18, 158);
 				label8.Name = "label8";
 				label8.Size = new Size(66, 12);
 				label8.TabIndex = 5;
 				label8.Text = "اسم خادم الاستقبال";
 				
-				server1.Location = new Point(20, 47);
+				server1.Location = new Point(260, 155);
 				server1.Name = "server1";
 				server1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				server1.TabIndex = 5;
 				server1.Text = "";
 				
 				label9.AutoSize = true;
-				label9.Location = new Point(18, 23);
+				label9.Location = new Point(18, 188);
 				label9.Name = "label9";
 				label9.Size = new Size(66, 12);
 				label9.TabIndex = 6;
 				label9.Text = "اسم خادم الارسال";
 				
-				server2.Location = new Point(20, 47);
+				server2.Location = new Point(260, 185);
 				server2.Name = "server2";
 				server2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				server2.TabIndex = 6;
 				server2.Text = "";
 				
 				label6.AutoSize = true;
-				label6.Location = new Point(18, 23);
+				label6.Location = new Point(18, 218);
 				label6.Name = "label6";
 				label6.Size = new Size(66, 12);
 				label6.TabIndex = 7;
 				label6.Text = "رقم خادم الاستقبال";
 				
-				port1.Location = new Point(20, 47);
+				port1.Location = new Point(260, 215);
 				port1.Name = "port1";
 				port1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				port1.TabIndex = 7;
 				port1.Text = "";
 				
 				label7.AutoSize = true;
-				label7.Location = new Point(18, 23);
+				label7.Location = new Point(18, 248);
 				label7.Name = "label7";
 				label7.Size = new Size(66, 12);
 				label7.TabIndex = 8;
 				label7.Text = "رقم خادم الارسال";
 				
-				port2.Location = new Point(20, 47);
+				port2.Location = new Point(260, 245);
 				port2.Name = "port2";
 				port2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				port2.TabIndex = 8;
 				port2.Text = "";
 				
 				checkBox1.AutoSize = true;
-				checkBox1.Location = new Point(10, 40);
+				checkBox1.Location = new Point(18, 275);
 				checkBox1.Name = "checkBox1";
 				checkBox1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				checkBox1.TabIndex = 9;
@@ -525,7 +530,7 @@ namespace LanriLor
 				checkBox1.UseVisualStyleBackColor = true;
 				
 				checkBox2.AutoSize = true;
-				checkBox2.Location = new Point(10, 40);
+				checkBox2.Location = new Point(18, 305);
 				checkBox2.Name = "checkBox2";
 				checkBox2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				checkBox2.TabIndex = 10;
@@ -533,7 +538,7 @@ namespace LanriLor
 				checkBox2.UseVisualStyleBackColor = true;
 				
 				checkBox3.AutoSize = true;
-				checkBox3.Location = new Point(10, 40);
+				checkBox3.Location = new Point(18, 335);
 				checkBox3.Name = "checkBox3";
 				checkBox3.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				checkBox3.TabIndex = 11;
@@ -541,14 +546,14 @@ namespace LanriLor
 				checkBox3.UseVisualStyleBackColor = true;
 				
 				checkBox4.AutoSize = true;
-				checkBox4.Location = new Point(10, 40);
+				checkBox4.Location = new Point(18, 365);
 				checkBox4.Name = "checkBox4";
 				checkBox4.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				checkBox4.TabIndex = 12;
 				checkBox4.Text = "إجعلني البريد الرئيسي عند تشغيل البرنامج";
 				checkBox4.UseVisualStyleBackColor = true;
 				
-				OKButton.Location = new Point(183, 259);
+				OKButton.Location = new Point(183, 420);
 				OKButton.Name = "OKButton";
 				OKButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				OKButton.TabIndex = 13;
@@ -557,7 +562,7 @@ namespace LanriLor
 				OKButton.Click += new EventHandler(OKButton_Click);
 				
 				cancelButton.DialogResult = DialogResult.Cancel;
-				cancelButton.Location = new Point(349, 259);
+				cancelButton.Location = new Point(349, 420);
 				cancelButton.Name = "cancelButton";
 				cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 				cancelButton.TabIndex = 14;

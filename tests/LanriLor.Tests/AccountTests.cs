@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,6 +49,38 @@ namespace LanriLor.Tests
                 config.AppSettings.Settings["main account"].Value = "1";
                 config.Save();
             }
+        }
+
+        [Fact]
+        public void Account_setup_shows_each_field_apart_and_keeps_the_window_on_a_port_that_is_no_number()
+        {
+            string[] overlaps = null;
+            string told = null;
+            Ui.When<setting>(s => {
+                Ui.Get<ComboBox>(s, "comboBox1").SelectedIndex = 4;
+                Control[] shown = s.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+                overlaps = shown.SelectMany(a => shown.Where(b => a != b && a.Bounds.IntersectsWith(b.Bounds)).Select(b => a.Name + "/" + b.Name)).ToArray();
+                Ui.Get<TextBox>(s, "port1").Text = "";
+                Ui.Click(s, "OKButton");
+            });
+            Ui.Answer("OK", text => told = text);
+            Ui.When<setting>(Ui.Escape);
+            Open(6);
+            Assert.Empty(overlaps);
+            Assert.Equal("رقم خادم الإستقبال", told);
+            Assert.Empty(Directory.GetDirectories("data"));
+        }
+
+        [Fact]
+        public void A_new_account_takes_a_number_that_no_account_folder_holds()
+        {
+            AddAccount("user1");
+            Directory.Move("data/1", "data/2");
+            AddAccount("user2");
+            Settings.LoadFromXmlFile("data/2/setting.config");
+            Assert.Equal("user1", Settings.Instance.userName);
+            Settings.LoadFromXmlFile("data/3/setting.config");
+            Assert.Equal("user2", Settings.Instance.userName);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,16 +35,23 @@ namespace LanriLor.Tests
         }
 
         [Fact]
-        public void The_browser_view_writes_the_mail_without_scripts_for_the_browser()
+        public void The_browser_view_writes_the_mail_without_active_content_and_shows_the_browser()
         {
-            Receive("<p>Hi</p><script>alert(1)</script>\r\nbye", html: true);
+            Receive("<p>Hi</p><script>alert(1)</script>\r\nbye<img src=\"x\" onerror=\"alert(2)\">", html: true);
+            Control shown = null;
             Ui.When<listBox>(l => Ui.Click(l, "menubod2"));
-            Ui.When<body>(Ui.Escape);
+            Ui.When<body>(b => {
+                shown = b.GetChildAtPoint(new Point(320, 240), GetChildAtPointSkip.Invisible);
+                Ui.Click(b, "link");
+                Ui.Escape(b);
+            });
             Ui.When<listBox>(l => Ui.Key(l, Keys.Escape));
             Open(0);
             string page = File.ReadAllText("news_body.html");
-            Assert.Contains("<p>Hi</p><br>bye", page);
+            Assert.Contains("<p>Hi</p><br>bye<img src=\"x\">", page);
             Assert.DoesNotContain("script", page);
+            Assert.DoesNotContain("onerror", page);
+            Assert.IsType<WebBrowser>(shown);
         }
 
         [Fact]
@@ -152,13 +161,14 @@ namespace LanriLor.Tests
         }
 
         [Fact]
-        public void Select_all_and_copy_take_the_whole_text()
+        public void Select_all_and_copy_take_the_whole_text_and_Ctrl_C_copies()
         {
             Receive("all of it");
             string selected = null, copied = null, text = null;
             InMail(b => {
+                Clipboard.SetText("nothing yet");
                 Ui.Click(b, "all1");
-                Ui.Click(b, "copy");
+                Ui.Call(b, "ProcessCmdKey", Message.Create(Text(b).Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.C);
                 text = Text(b).Text;
                 selected = Text(b).SelectedText;
                 copied = Clipboard.GetText();

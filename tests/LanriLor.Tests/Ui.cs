@@ -16,7 +16,8 @@ namespace LanriLor.Tests
     /// <summary>
     /// Drives the program's forms from the test thread. Each step waits on its own WinForms timer
     /// for a visible form of its kind, then acts on it; steps run in the order they were given.
-    /// A step that throws or waits past 20 seconds closes every open form and fails the test.
+    /// A step that throws or waits past 20 seconds closes every open form, and each one shown after it,
+    /// and fails the test.
     /// </summary>
     public static class Ui
     {
@@ -50,6 +51,13 @@ namespace LanriLor.Tests
                 foreach (Timer t in steps) t.Stop();
                 steps.Clear();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+                // A window that the program shows again once its dialog is closed is closed too.
+                Timer sweep = new Timer { Interval = 200 };
+                sweep.Tick += (s2, e2) => {
+                    if (stuck == null) sweep.Stop();
+                    else foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray()) f.Close();
+                };
+                sweep.Start();
             };
             timer.Start();
         }
