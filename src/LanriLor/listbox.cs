@@ -134,7 +134,7 @@ namespace LanriLor
 			// After viewing, the list is rebuilt in whichever mode it was in, search results or
 			// the full box, and the same row is reselected.
 			indexer=index2;
-			if (find_flag=="main"){main();}else{finding();if(index2<listBox1.Items.Count){listBox1.ClearSelected();listBox1.SetSelected(index2,true);indexer=index2;}}
+			if (find_flag=="main"){main();}else{finding();}
 		}
 		// キー押し下げイベントを処理するメソッド。
 		void listBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -241,6 +241,7 @@ namespace LanriLor
 		{
 			this.Hide();
 			find form11= new find();form11.ShowDialog();form11.Dispose();base.Show();
+			indexer=100;
 			finding();
 		}
 		
@@ -248,6 +249,7 @@ namespace LanriLor
 		{
 			// Find Next opens the search dialog only when no keyword has been set yet.
 			if(KeyWord==""){find form11= new find();form11.ShowDialog();form11.Dispose();}
+			indexer=100;
 			finding();
 		}
 		
@@ -266,9 +268,9 @@ namespace LanriLor
 			// A hit is a keyword found anywhere in the mail text; an empty keyword finds nothing.
 			// Matching rows are renumbered from 1, with a space after the number.
 			int num = str.ToString().IndexOf(KeyWord);if (num>=0 && KeyWord!=""){listBox1.Items.Add(names +" "+lines11[a].ToString());names++;}}
-			// The search selects row 100, clamped below to the last hit. When there are no hits,
-			// the full list is shown again.
-			indexer=100;
+			// The search selects row indexer, clamped below to the last hit: a new search sets 100,
+			// so the last hit, and a return from a mail its own row. When there are no hits, the
+			// full list is shown again.
 			if(listBox1.Items.Count ==0){main();}else{
 			if(indexer >=listBox1.Items.Count){indexer =listBox1.Items.Count-1;}
 			listBox1.SetSelected(indexer,true);
